@@ -154,9 +154,7 @@ public class Performance
 		}
 		else
 		{
-			// The top tier starts clamping below 60 MB here, while the max-value method uses 120,
-			// so the two can disagree.
-			if(graphicMemory<60)
+			if(graphicMemory<120)
 			{
 				performanceValue = Mathf.Clamp(ivalue,0,189);
 			}

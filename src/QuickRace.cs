@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class QuickRace : MonoBehaviour
+{
+	public static int selectGameMode = 0;
+}

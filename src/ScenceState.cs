@@ -1,0 +1,20 @@
+/// <summary>
+/// The main menu's screens; NULL_STATE is the state before the first one is entered.
+/// </summary>
+public enum ScenceState
+{
+	NULL_STATE,
+	SHOW_BOAT_STATE,
+	MAIN_STATE,
+	ONLINE_STATE,
+	QUICK_RACE_STATE,
+	SELECT_EVENT_STATE,
+	SELECT_SERIES_STATE,
+	SELECT_MOTOR_BOATSTATE,
+	UPDATE_MOTOR_BOATSTATE,
+	LAST_SHOW_STATE,
+	BUY_COINS_STATE,
+	BUY_COINS_TIPS,
+	OPTIONS_STATE,
+	PICHELP_STATE,
+}
