@@ -90,6 +90,11 @@ namespace UnityEngine
 		public float xMax { get { return x + width; } }
 		public float yMin { get { return y; } }
 		public float yMax { get { return y + height; } }
+
+		public override string ToString()
+		{
+			return string.Format(CultureInfo.InvariantCulture, "(x:{0}, y:{1}, width:{2}, height:{3})", x, y, width, height);
+		}
 	}
 
 	public struct Touch
