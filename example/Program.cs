@@ -116,8 +116,9 @@ public static class Scene
 		test.gameObject.AddComponent<Animation>();
 		test.gameObject.AddComponent<Rigidbody>();
 		Script<TestMotor>("TestMotor").gameObject.AddComponent<Rigidbody>();
-		Script<TrainsControl>("TrainTrigger").trains = Make("Train");
-		GameObject.Find("Train").AddComponent<Animation>();
+		GameObject train = Make("Train");
+		train.AddComponent<Animation>();
+		Script<TrainsControl>("TrainTrigger").trains = train;
 
 		MotorBoatControl boat = Script<MotorBoatControl>("Boat");
 		boat.gameObject.AddComponent<Collider>();
@@ -374,22 +375,23 @@ public static class Program
 
 	static string Format(object value)
 	{
-		if (value is Material)
-		{
-			Material material = (Material)value;
-			return material.name + " scale " + material.mainTextureScale + " offset " + material.mainTextureOffset;
-		}
-		if (value is Component && (Object)value != null)
-		{
-			return ((Component)value).gameObject.name;
-		}
-		if (value == null || value is Object && (Object)value == null)
-		{
-			return "null";
-		}
 		if (value is Object)
 		{
-			return ((Object)value).name;
+			Object asset = (Object)value;
+			if (asset == null)
+			{
+				return "null";
+			}
+			if (asset is Material)
+			{
+				Material material = (Material)asset;
+				return material.name + " scale " + material.mainTextureScale + " offset " + material.mainTextureOffset;
+			}
+			return asset is Component ? ((Component)asset).gameObject.name : asset.name;
+		}
+		if (value == null)
+		{
+			return "null";
 		}
 		if (value is float)
 		{
