@@ -198,12 +198,10 @@ namespace UnityEngine
 		/// </summary>
 		internal GameObject Copy(Transform parent)
 		{
-			GameObject copy = new GameObject(name + (parent == null ? "(Clone)" : ""), false);
+			GameObject copy = new GameObject(name + (parent == null ? "(Clone)" : ""));
 			copy.components.Clear();
 			copy.layer = layer;
 			copy.isActive = isActive;
-			copy.inScene = true;
-			Host.scene.Add(copy);
 			foreach (Component c in components)
 			{
 				Component clone = c.Clone();
