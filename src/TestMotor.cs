@@ -11,7 +11,7 @@ public class TestMotor : MonoBehaviour {
 		// Each click gives a large upward impulse just ahead of the object to test pitch.
 		if(Input.GetMouseButtonDown(0)) {
 			
-			rigidbody.AddForceAtPosition(Vector3.up*10000,transform.forward+new Vector3(0,0,0.5f),ForceMode.Impulse);			
+			rigidbody.AddForceAtPosition(Vector3.up*10000,transform.position+transform.forward+new Vector3(0,0,0.5f),ForceMode.Impulse);			
 		}
 	}
 }

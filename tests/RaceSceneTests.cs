@@ -120,6 +120,11 @@ public class RaceSceneTests : SceneTest
 		Scene.Wait(Scene.FrameTime);
 		Assert.Equal("(0, 10000, 0)", body.velocity.ToString());
 		Assert.Equal("(-15000, 0, 0)", body.angularVelocity.ToString());
+
+		body.transform.position = new Vector3(20, 0, 100);
+		Host.mouseDown = true;
+		Scene.Wait(Scene.FrameTime);
+		Assert.Equal("(-30000, 0, 0)", body.angularVelocity.ToString());
 	}
 
 	[Fact]
