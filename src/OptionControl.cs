@@ -8,15 +8,15 @@ public class OptionControl : MonoBehaviour {
 	public Texture2D touchTexture;
 	public Texture2D gravityTexture;	
 	
-	int currentTexture;
+	int currentControlType;
 	
 	bool isClick;
 
 	public GameObject UIOptionsControlMode;
 	
 	void Start () {
-		currentTexture = GameData.ReadControlType();
-		ChangeControlMode(currentTexture);
+		currentControlType = GameData.ReadControlType();
+		ChangeControlMode(currentControlType);
 	}
 	
 	/// <summary>
@@ -33,18 +33,18 @@ public class OptionControl : MonoBehaviour {
 	
 	void UIOptionsControlLeftBtnOnClick() {
 		// Flips between 0 and 1; both arrows do the same, since only two modes exist.
-		currentTexture= 1 - currentTexture;
-		ChangeControlMode(currentTexture);
+		currentControlType= 1 - currentControlType;
+		ChangeControlMode(currentControlType);
 
 		// Lets the slider panel refit to the new mode; no error if nothing receives it.
-		GameObject.Find("UIOptionsParAdjust").SendMessage("InitSlider",currentTexture,SendMessageOptions.DontRequireReceiver);
+		GameObject.Find("UIOptionsParAdjust").SendMessage("InitSlider",currentControlType,SendMessageOptions.DontRequireReceiver);
 	}
 	
 	void UIOptionsControlRightBtnOnClick() {
-		currentTexture= 1 - currentTexture;
-		ChangeControlMode(currentTexture);
+		currentControlType= 1 - currentControlType;
+		ChangeControlMode(currentControlType);
 
-		GameObject.Find("UIOptionsParAdjust").SendMessage("InitSlider",currentTexture,SendMessageOptions.DontRequireReceiver);
+		GameObject.Find("UIOptionsParAdjust").SendMessage("InitSlider",currentControlType,SendMessageOptions.DontRequireReceiver);
 	}
 	
 	void UIOptionsTutoriasBtnOnClick() {																	
