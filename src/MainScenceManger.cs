@@ -45,7 +45,7 @@ public class MainScenceManger : EventState
     private Vector3 selectBoatPosition = new Vector3(-3.74028f, 2.13721f, 4.384f);
     private Vector3 selectBoatAngel = new Vector3(20.78565f, 129.376f, 0f);
 
-    private bool flag = true;
+    private bool noTouchOnPopUp = true;
     public static bool isNoResponse = false;
 
     private GameObject UIPopUpBk = null;
@@ -923,14 +923,14 @@ public class MainScenceManger : EventState
 				}
 				break;
             case ScenceState.SHOW_BOAT_STATE:
-				flag = true;
+				noTouchOnPopUp = true;
 				if(UIPopUpBk != null)
 				{
 					foreach (Touch touch in Input.touches)
 					{
 						if (inArea(touch,UIPopUpBk))
 						{
-							flag = false;
+							noTouchOnPopUp = false;
 							break;
 						}
 					}
@@ -938,7 +938,7 @@ public class MainScenceManger : EventState
 				// A touch only counts once 1.8 seconds have passed since SHOW_BOAT_STATE was
 				// entered, and only when no touch lies on the popup background, so the touch that
 				// dismissed a popup does not also start the game.
-				if (flag && (Time.time - time > 1.8f))
+				if (noTouchOnPopUp && (Time.time - time > 1.8f))
             	{
 					if(Input.touchCount > 0 || Input.GetMouseButtonDown(0))
 				    {
