@@ -23,7 +23,7 @@ public class MotorLapInfo : IComparable{
 		currentLap  = 0;
 		// Starts far away so a racer with no distance yet sorts behind others on the same lap and
 		// checkpoint.
-		distance = 2.1474836E+09f;
+		distance = int.MaxValue;
 		motorId = -1;
 		index = -1;
 		alreadyRecordTimeLap = -1;
