@@ -8,7 +8,6 @@ public class ShowMap : MonoBehaviour {
 	void Start () {
 		// Fixed screen fractions keep the map in the same place on any resolution, 2 units from
 		// the camera.
-		Vector3 temp = new Vector3(0.21925f*Screen.width,0.54312503f*Screen.height,2.0f);
-		transform.position = UICamera.ScreenToWorldPoint(temp);
+		transform.position = UICamera.ScreenToWorldPoint(new Vector3(0.21925f*Screen.width,0.54312503f*Screen.height,2.0f));
 	}
 }
